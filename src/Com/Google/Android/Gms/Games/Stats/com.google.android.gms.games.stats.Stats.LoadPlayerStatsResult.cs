@@ -1,0 +1,12 @@
+using Com.Google.Android.Gms.Common.Api;
+
+namespace Com.Google.Android.Gms.Games.Stats
+{
+    public interface Stats_LoadPlayerStatsResult : Result
+    {
+        /// <summary>
+        /// Adds player stats on top of the common status.
+        /// </summary>
+        PlayerStats getPlayerStats();
+    }
+}

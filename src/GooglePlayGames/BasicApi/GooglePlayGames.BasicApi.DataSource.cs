@@ -1,0 +1,13 @@
+using GooglePlayGames.BasicApi.SavedGame;
+
+namespace GooglePlayGames.BasicApi
+{
+    public enum DataSource
+    {
+        /// <summary>
+        /// ReadCacheOrNetwork may return cached data. ReadNetworkOnly always asks the server.
+        /// </summary>
+        ReadCacheOrNetwork = 0,
+        ReadNetworkOnly = 1,
+    }
+}

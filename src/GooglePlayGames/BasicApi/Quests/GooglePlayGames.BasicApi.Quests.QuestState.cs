@@ -1,0 +1,15 @@
+namespace GooglePlayGames.BasicApi.Quests
+{
+    public enum QuestState
+    {
+        /// <summary>
+        /// Values start at 1; 0 is not a member.
+        /// </summary>
+        Upcoming = 1,
+        Open = 2,
+        Accepted = 3,
+        Completed = 4,
+        Expired = 5,
+        Failed = 6,
+    }
+}
