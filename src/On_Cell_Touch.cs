@@ -329,7 +329,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_10_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_10_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -346,7 +346,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_20_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_20_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -364,7 +364,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_30_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_30_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -382,7 +382,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_40_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_40_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -400,7 +400,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_50_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_50_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -418,7 +418,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_60_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_60_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -436,7 +436,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_70_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_70_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -454,7 +454,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_80_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_80_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -472,7 +472,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_90_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_90_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -490,7 +490,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_guess_100_restaurants, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_guess_100_cars, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -513,7 +513,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_solve_pack_1, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_solve_pack_1, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -530,7 +530,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_solve_pack_2, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_solve_pack_2, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -547,7 +547,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_solve_pack_3, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_solve_pack_3, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -564,7 +564,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_solve_pack_4, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_solve_pack_4, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
@@ -581,7 +581,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			if(Social.localUser.authenticated)
 			{
 				// Report Progress
-				Social.ReportProgress(achievement_solve_pack_5, 100f,  (bool success) => {
+				Social.ReportProgress(Constants.achievement_solve_pack_5, 100f,  (bool success) => {
 					// handle success or failure
 					if (success) {
 						Debug.Log("You've successfully logged in");
