@@ -23,7 +23,10 @@ public static class Scenes
 	{
 		GameObject go = new GameObject(name);
 		if (parent != null)
+		{
 			go.transform.parent = parent.transform;
+			go.transform.localPosition = new Vector3();
+		}
 		return go;
 	}
 

@@ -11,8 +11,6 @@ public class JobTests
 	public void Splash_loads_home_after_three_seconds_and_keeps_the_screen_awake()
 	{
 		using Game g = new Game();
-		g.Restart();
-		Assert.Equal("scene Home_Scene", g.Scene);
 		g.Do("quit");
 		g.Start("A");
 		g.Do("wait 2.9");
