@@ -131,14 +131,10 @@ namespace UnityEngine
 				invokes.Remove(call);
 				Send(call.script, call.method);
 			}
-			foreach (var routine in resumed)
-				if (!routine.Key.gameObject.dead)
-					Resume(routine.Key, routine.Value);
+			ResumeAll(resumed);
 			var ending = endOfFrame;
 			endOfFrame = new List<KeyValuePair<MonoBehaviour, IEnumerator>>();
-			foreach (var routine in ending)
-				if (!routine.Key.gameObject.dead)
-					Resume(routine.Key, routine.Value);
+			ResumeAll(ending);
 			keys.Clear();
 			foreach (GameObject go in destroyed.ToList())
 				Kill(go);
@@ -152,6 +148,14 @@ namespace UnityEngine
 						Kill(root);
 				sceneBuilders[level]();
 			}
+			invokes.RemoveAll(call => call.script.gameObject.dead);
+		}
+
+		static void ResumeAll(List<KeyValuePair<MonoBehaviour, IEnumerator>> routines)
+		{
+			foreach (var routine in routines)
+				if (!routine.Key.gameObject.dead)
+					Resume(routine.Key, routine.Value);
 		}
 
 		static void Kill(GameObject go)
@@ -160,7 +164,6 @@ namespace UnityEngine
 				go.transform.parent.children.Remove(go.transform);
 			roots.Remove(go);
 			MarkDead(go.transform);
-			invokes.RemoveAll(call => call.script.gameObject.dead);
 		}
 
 		static void MarkDead(Transform t)
