@@ -48,6 +48,10 @@ public class On_Cell_Touch : MonoBehaviour {
 	/// in Word_Array.
 	/// </summary>
 	public static int Max_Available_Levels = 100;
+
+	// Parse runs its continuations off the main thread, where Unity's API throws, so they hand
+	// their work to Update.
+	System.Action runInUpdate;
 	
 	// Use this for initialization
 	void Start () {
@@ -63,6 +67,15 @@ public class On_Cell_Touch : MonoBehaviour {
 		isAllTopCellsAreFilled = false;
 		Show_Wrong_Guess = false ;
 
+	}
+
+	void Update () {
+
+		if (runInUpdate != null) {
+			System.Action work = runInUpdate;
+			runInUpdate = null;
+			work ();
+		}
 	}
 	
 	void OnMouseDown () {
@@ -199,12 +212,10 @@ public class On_Cell_Touch : MonoBehaviour {
 				if (ParseUser.CurrentUser != null) // When the user is logged in.
 				{
 
-					// The cloud record is found by user name. The continuation runs off the main
-					// thread and only copies the PlayerPrefs values already in place. This save
-					// starts before the local counters below are incremented, so the first success
-					// may upload the count from before this level.
+					// The cloud record is found by user name. Its values are copied in a later Update,
+					// on the main thread, once the counters below are incremented.
 					var query = ParseObject.GetQuery("UserDataTable").WhereEqualTo("user_name", ParseUser.CurrentUser.Username);
-					query.FirstAsync().ContinueWith(t =>
+					query.FirstAsync().ContinueWith(t => runInUpdate = () =>
 					                                {
 						ParseObject us = t.Result; // t.Result will contain your entity
 						us["coin_count"] = PlayerPrefs.GetInt("coin_count");

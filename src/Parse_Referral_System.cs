@@ -27,6 +27,10 @@ public class Parse_Referral_System : MonoBehaviour
 
     public AudioClip TabSound;
 
+	// Parse runs its continuations off the main thread, where Unity's API throws, so they hand
+	// their work to Update.
+	System.Action runInUpdate;
+
     void Start () 
 	{
 		my_referral_code = PlayerPrefs.GetString("my_referral_code");
@@ -45,6 +49,13 @@ public class Parse_Referral_System : MonoBehaviour
 	void Update ()
 	{
 		referral_code_entered_by_user = User_Entered_Text_Field.text;
+
+		if(runInUpdate != null)
+		{
+			System.Action work = runInUpdate;
+			runInUpdate = null;
+			work();
+		}
 
         if (show_no_internet == true)
         {
@@ -138,11 +149,11 @@ public class Parse_Referral_System : MonoBehaviour
 			{ "referral_code", pReferralCodeToBeChecked}
 		};
 		
-		ParseCloud.CallFunctionAsync<string>("referral_code_function", func_parameters).ContinueWith(t => 
+		ParseCloud.CallFunctionAsync<string>("referral_code_function", func_parameters).ContinueWith(t => runInUpdate = () =>
 		                                                                                              {
-			print (">>>>>>  " + t.Result);
+			print (">>>>>>  " + (t.IsFaulted ? t.Exception.Message : t.Result));
 			
-			if(t.Result == "count_updated")
+			if(!t.IsFaulted && t.Result == "count_updated")
 			{
 				incrementPlayerPref();
 
@@ -153,7 +164,10 @@ public class Parse_Referral_System : MonoBehaviour
 			else
 			{
 				Transparent_Loader_Panel.transform.position = new Vector3(Transparent_Loader_Panel.transform.position.x, 30f ,Transparent_Loader_Panel.transform.position.z);
-				show_invalid_code = true;
+				if(t.IsFaulted)
+					show_no_internet = true;
+				else
+					show_invalid_code = true;
 			}
 		});
 	}

@@ -23,6 +23,10 @@ public class Parse_User_Creation : MonoBehaviour {
 
 	int coinsToAdd;
 
+	// Parse runs its continuations off the main thread, where Unity's API throws, so they hand
+	// their work to Update.
+	System.Action runInUpdate;
+
 	void Awake(){
 		DontDestroyOnLoad(transform.gameObject);
 	}
@@ -54,7 +58,7 @@ public class Parse_User_Creation : MonoBehaviour {
 
 			if(PlayerPrefs.GetString("user_name") == string.Empty){
 				
-				AndroidJavaObject tm = new AndroidJavaObject("android.telephony.TelephonyManager");
+				AndroidJavaObject tm = new AndroidJavaClass("com.unity3d.player.UnityPlayer").GetStatic<AndroidJavaObject>("currentActivity").Call<AndroidJavaObject>("getSystemService", "phone");
 				
 				strIMEI = tm.Call<string>("getDeviceId");
 				
@@ -62,7 +66,7 @@ public class Parse_User_Creation : MonoBehaviour {
 
 				ParseQuery<ParseObject> query = ParseObject.GetQuery("UserDataTable").WhereEqualTo("user_name", strIMEI);
 
-				query.CountAsync().ContinueWith(t =>
+				query.CountAsync().ContinueWith(t => runInUpdate = () =>
 				                                {
 					int count = t.Result;
 					
@@ -128,6 +132,12 @@ public class Parse_User_Creation : MonoBehaviour {
 
 	void Update () {
 
+		if(runInUpdate != null){
+			System.Action work = runInUpdate;
+			runInUpdate = null;
+			work();
+		}
+
 		if(allowToEditldData){
 			allowToEditldData = false;
 
@@ -185,7 +195,7 @@ public class Parse_User_Creation : MonoBehaviour {
 		ParseQuery<ParseObject> query = ParseObject.GetQuery("UserDataTable").
 			WhereEqualTo("user_name", pUserName);
 		
-		query.FirstAsync().ContinueWith(t =>
+		query.FirstAsync().ContinueWith(t => runInUpdate = () =>
 		                                {				
 			ParseObject result =  t.Result;
 			

@@ -48,6 +48,7 @@ public class Share : MonoBehaviour
 		screenTexture.Apply();
 		
 		byte[] dataToSave = screenTexture.EncodeToPNG();
+		Destroy(screenTexture);
 		string destination = Path.Combine(Application.persistentDataPath, 
 		                                  System.DateTime.Now.ToString( "yyyy-MM-dd-HHmmss" ) + ".png" );
 		File.WriteAllBytes( destination, dataToSave );

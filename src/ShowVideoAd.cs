@@ -116,16 +116,16 @@ public class ShowVideoAd : MonoBehaviour
 			{ 	
 				print(" ************************* ");
 				Debug.Log(result.ToString()); 
+				// Coins and the cooldown only for an ad watched to the end.
+				if (result == ShowResult.Finished && transform.name == "Watch-Video-&-Get-50-Coins") {
+					int total_coin = PlayerPrefs.GetInt ("coin_count");
+					total_coin = total_coin + increase_coin;
+					PlayerPrefs.SetInt ("coin_count", total_coin);
+					UnityAdTimeHandler.isUnityAdTimerRunning = true;
+					PlayerPrefs.Save ();
+				}
 			};
 		Advertisement.Show (null, options);
-		// Coins and the cooldown flag are set once Show is called. The result callback only logs.
-		if (transform.name == "Watch-Video-&-Get-50-Coins") {
-			int total_coin = PlayerPrefs.GetInt ("coin_count");
-			total_coin = total_coin + increase_coin;
-			PlayerPrefs.SetInt ("coin_count", total_coin);
-			UnityAdTimeHandler.isUnityAdTimerRunning = true;
-			PlayerPrefs.Save ();
-		}
 	}
 
     void UnityAdsVideoCompleted(string rewardKey, bool skipped) { 

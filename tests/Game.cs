@@ -23,6 +23,7 @@ public sealed class Game : IDisposable
 	public Game()
 	{
 		Environment.SetEnvironmentVariable("DEVICE_OFFLINE", null);
+		Environment.SetEnvironmentVariable("ADS_NO_FILL", null);
 		Environment.SetEnvironmentVariable("PARSE_BACKEND_FILE", Path.Combine(Folder, "backend.json"));
 		Start("A");
 		Do("wait 3.2");

@@ -238,6 +238,11 @@ public class JobTests
 	{
 		using Game g = new Game();
 		g.Do("tap Free_Coins_Btn");
+		Environment.SetEnvironmentVariable("ADS_NO_FILL", "1");
+		Assert.DoesNotContain("ad shown", g.Do("tap Watch-Video-&-Get-50-Coins"));
+		Assert.Equal(10, g.Pref("coin_count"));
+		Assert.DoesNotContain("color=", g.Line("Watch-Video-&-Get-50-Coins"));
+		Environment.SetEnvironmentVariable("ADS_NO_FILL", null);
 		Assert.Contains("ad shown", g.Do("tap Watch-Video-&-Get-50-Coins"));
 		Assert.Equal(15, g.Pref("coin_count"));
 		Assert.Contains("color=(0.5,0.5,0.5,0.25)", g.Line("Watch-Video-&-Get-50-Coins"));
@@ -284,6 +289,13 @@ public class JobTests
 		Assert.Equal(210, g.Pref("coin_count"));
 		g.Restart();
 		Assert.Equal(210, g.Pref("coin_count"));
+		g.Do("quit");
+		Directory.Delete(Path.Combine(g.Folder, "A"), true);
+		g.Start("A");
+		g.Do("wait 3.2");
+		Assert.Equal((string)row["my_referral_code"], (string)g.Call("UnityEngine.PlayerPrefs", "GetString", "my_referral_code"));
+		Assert.Equal("imei-A", (string)g.Call("UnityEngine.PlayerPrefs", "GetString", "user_name"));
+		Assert.EndsWith("updating : " + row["my_referral_code"], g.Text("Parse_User/Device_Txt"));
 	}
 
 	[Fact]

@@ -277,6 +277,17 @@ public class ReferralTests
 	}
 
 	[Fact]
+	public void A_failed_cloud_call_hides_the_loader_and_shows_the_no_connection_strip()
+	{
+		using Game g = AtKeypad();
+		File.WriteAllText(Path.Combine(g.Folder, "backend.json"), "{");
+		Enter(g, "12345");
+		Assert.StartsWith("Transparent_Loader_Panel pos=(0,30,", g.Line("Transparent_Loader_Panel"));
+		Assert.Contains("Unity_ad_Strip:True", g.Line("No_Connection_Strip"));
+		Assert.Equal(10, g.Pref("coin_count"));
+	}
+
+	[Fact]
 	public void Without_network_ok_shows_the_no_connection_strip()
 	{
 		using Game g = AtKeypad();

@@ -145,13 +145,22 @@ namespace Parse
 		/// <summary>
 		/// The backend's cloud functions. "referral_code_function" adds one use to the UserDataTable
 		/// row that holds parameters["referral_code"] as its my_referral_code and answers
-		/// "count_updated"; for a code that no row holds it answers "invalid_code".
+		/// "count_updated"; for a code that no row holds it answers "invalid_code". A backend whose
+		/// rows can't be read fails the call, as a server error does.
 		/// </summary>
 		public static Task<T> CallFunctionAsync<T>(string name, IDictionary<string, object> parameters)
 		{
 			if (name != "referral_code_function")
 				return Task.FromException<T>(new ParseException("Invalid function: " + name));
-			JsonObject row = Backend.Find("UserDataTable", new Dictionary<string, object> { ["my_referral_code"] = parameters["referral_code"] }).FirstOrDefault();
+			JsonObject row;
+			try
+			{
+				row = Backend.Find("UserDataTable", new Dictionary<string, object> { ["my_referral_code"] = parameters["referral_code"] }).FirstOrDefault();
+			}
+			catch (JsonException e)
+			{
+				return Task.FromException<T>(new ParseException("Server error: " + e.Message));
+			}
 			if (row == null)
 				return Task.FromResult((T)(object)"invalid_code");
 			row["referral_used_count"] = row["referral_used_count"].GetValue<int>() + 1;

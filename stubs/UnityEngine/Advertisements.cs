@@ -1,4 +1,5 @@
 // Unity Ads stand-in: an ad shown is a line on standard output, and it always plays to the end.
+// With the setting ADS_NO_FILL=1 the ad network has no ad to show, and Show answers Failed.
 using System;
 
 namespace UnityEngine.Advertisements
@@ -24,8 +25,10 @@ namespace UnityEngine.Advertisements
 
 		public static void Show(string zoneId, ShowOptions options)
 		{
-			Console.WriteLine("ad shown");
-			options.resultCallback(ShowResult.Finished);
+			bool filled = Application.Setting("ADS_NO_FILL", "0") != "1";
+			if (filled)
+				Console.WriteLine("ad shown");
+			options.resultCallback(filled ? ShowResult.Finished : ShowResult.Failed);
 		}
 	}
 }

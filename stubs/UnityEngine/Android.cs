@@ -1,6 +1,7 @@
 // Android device stand-in for Unity's AndroidJavaObject and AndroidJavaClass, with just the Java
-// calls that src/ makes: the device id (setting DEVICE_ID), send intents, Uri.parse, and the
-// activity whose startActivity shows the intent on standard output, as the share sheet would.
+// calls that src/ makes: the device id (setting DEVICE_ID) from the activity's "phone" system
+// service, send intents, Uri.parse, and the activity whose startActivity shows the intent on
+// standard output, as the share sheet would.
 using System;
 using System.Collections.Generic;
 
@@ -13,8 +14,11 @@ namespace UnityEngine
 		string action, type;
 		Dictionary<string, object> extras = new Dictionary<string, object>();
 
+		/// <summary>A system service such as TelephonyManager has no public constructor, as in Java.</summary>
 		public AndroidJavaObject(string className, params object[] args)
 		{
+			if (className == "android.telephony.TelephonyManager")
+				throw new InvalidOperationException("No public constructor in " + className);
 			this.className = className;
 		}
 
@@ -22,6 +26,8 @@ namespace UnityEngine
 		{
 			switch (className + "." + methodName)
 			{
+			case "android.app.Activity.getSystemService":
+				return (T)(object)((string)args[0] == "phone" ? Of("android.telephony.TelephonyManager", null) : null);
 			case "android.telephony.TelephonyManager.getDeviceId":
 				return (T)(object)Application.Setting("DEVICE_ID", "356938035643809");
 			case "android.content.Intent.setAction":
@@ -54,7 +60,8 @@ namespace UnityEngine
 
 		protected static AndroidJavaObject Of(string className, object value)
 		{
-			AndroidJavaObject o = new AndroidJavaObject(className);
+			AndroidJavaObject o = new AndroidJavaObject("java.lang.Object");
+			o.className = className;
 			o.value = value;
 			return o;
 		}

@@ -31,6 +31,7 @@ namespace UnityEngine
 		public static double time;
 		internal static bool inFixedStep;
 		public static bool quit;
+		static Thread mainThread;
 
 		public static void AddScene(string name, Action build)
 		{
@@ -46,6 +47,7 @@ namespace UnityEngine
 		/// <summary>Loads a scene at the end of the frame.</summary>
 		public static void LoadLevel(int index)
 		{
+			MainThreadOnly("LoadLevel");
 			if (index < 0 || index >= sceneNames.Count)
 				Debug.LogError("Level couldn't be loaded: " + index);
 			else
@@ -89,14 +91,23 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// Runs one frame as a task of the engine's single-threaded scheduler, then the continuations
-		/// that the scripts queued on it, so they run on the frame loop between frames.
+		/// Runs one frame on the calling thread, Unity's main thread, as a task of the engine's
+		/// scheduler, then the continuations that the scripts queued on it. Those run off the main
+		/// thread, as Parse's do on the phone, but one at a time between frames, so runs repeat exactly.
 		/// </summary>
 		public static void Frame()
 		{
+			mainThread = Thread.CurrentThread;
 			Task step = Task.Factory.StartNew(Step, CancellationToken.None, TaskCreationOptions.None, scheduler);
-			scheduler.Drain();
+			scheduler.Drain(step);
 			step.GetAwaiter().GetResult();
+		}
+
+		/// <summary>Unity's API throws when it is called off the main thread.</summary>
+		internal static void MainThreadOnly(string api)
+		{
+			if (mainThread != null && Thread.CurrentThread != mainThread)
+				throw new InvalidOperationException(api + " can only be called from the main thread.");
 		}
 
 		static void Step()
@@ -234,12 +245,19 @@ namespace UnityEngine
 				return queue.ToArray();
 			}
 
-			public void Drain()
+			public void Drain(Task step)
 			{
 				while (queue.Count > 0)
 				{
 					Task task = queue.Dequeue();
-					TryExecuteTask(task);
+					if (task == step)
+						TryExecuteTask(task);
+					else
+					{
+						Thread worker = new Thread(() => TryExecuteTask(task));
+						worker.Start();
+						worker.Join();
+					}
 					if (task.IsFaulted)
 						Debug.LogError(task.Exception.InnerException);
 				}

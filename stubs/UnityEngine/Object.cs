@@ -139,8 +139,16 @@ namespace UnityEngine
 
 		public Vector3 position
 		{
-			get { return parentTransform == null ? localPosition : parentTransform.position + localPosition; }
-			set { localPosition = parentTransform == null ? value : value - parentTransform.position; }
+			get
+			{
+				Engine.MainThreadOnly("Transform.position");
+				return parentTransform == null ? localPosition : parentTransform.position + localPosition;
+			}
+			set
+			{
+				Engine.MainThreadOnly("Transform.position");
+				localPosition = parentTransform == null ? value : value - parentTransform.position;
+			}
 		}
 
 		/// <summary>Setting it keeps the world position.</summary>

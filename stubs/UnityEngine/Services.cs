@@ -26,7 +26,11 @@ namespace UnityEngine
 
 		static Store Prefs
 		{
-			get { return store ?? (store = File.Exists(PrefsFile) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(PrefsFile)) : new Store()); }
+			get
+			{
+				Engine.MainThreadOnly("PlayerPrefs");
+				return store ?? (store = File.Exists(PrefsFile) ? JsonSerializer.Deserialize<Store>(File.ReadAllText(PrefsFile)) : new Store());
+			}
 		}
 
 		public static int GetInt(string key)
@@ -66,6 +70,7 @@ namespace UnityEngine
 
 		public static void DeleteAll()
 		{
+			Engine.MainThreadOnly("PlayerPrefs");
 			store = new Store();
 		}
 	}
