@@ -6,6 +6,6 @@ namespace Com.Google.Android.Gms.Common.Api
         /// <summary>
         /// R is limited to Result types, so the callback can always read a status.
         /// </summary>
-        void onResult(R arg_Result_1);
+        void onResult(R result);
     }
 }

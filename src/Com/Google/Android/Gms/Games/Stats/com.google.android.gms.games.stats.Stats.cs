@@ -5,8 +5,8 @@ namespace Com.Google.Android.Gms.Games.Stats
     public interface Stats
     {
         /// <summary>
-        /// Returns a pending result. The bool is passed straight through to loadPlayerStats.
+        /// Returns a pending result. forceReload is passed straight through to loadPlayerStats.
         /// </summary>
-        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient arg_GoogleApiClient_1, bool arg_bool_2);
+        PendingResult<Stats_LoadPlayerStatsResultObject> loadPlayerStats(GoogleApiClient apiClient, bool forceReload);
     }
 }
