@@ -104,8 +104,7 @@ public class Hint_Button_FillAnyLetter : MonoBehaviour {
 			}
 			else
 			{
-				string charToCharArray = new string( Hint_Char , 1 );
-				UserMadeWord += charToCharArray;
+				UserMadeWord += Hint_Char;
 
 			}
 		}

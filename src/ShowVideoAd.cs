@@ -41,7 +41,6 @@ public class ShowVideoAd : MonoBehaviour
 				GetComponent<Collider2D> ().enabled = true;
 			} else {
 		int minutes, seconds ;
-		int sec = UnityAdTimeHandler.unityAdTimerCount ;
 		// For example, 125 seconds gives 2 minutes and 5 seconds, shown as "2:05".
 		minutes = (UnityAdTimeHandler.unityAdTimerCount / 60);
 		seconds = (UnityAdTimeHandler.unityAdTimerCount % 60);

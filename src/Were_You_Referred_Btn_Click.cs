@@ -12,8 +12,7 @@ public class Were_You_Referred_Btn_Click : MonoBehaviour
 				if (PlayerPrefs.GetInt ("User_Entered_Valid_Referral_Code") == 1)
 				{
 					gameObject.GetComponent<SpriteRenderer>().enabled=false;
-					GameObject tmp =GameObject.Find("Were-You-Referred");
-					tmp.GetComponent<SpriteRenderer>().enabled=false;
+					GameObject.Find("Were-You-Referred").GetComponent<SpriteRenderer>().enabled=false;
 
 				}
 		}
