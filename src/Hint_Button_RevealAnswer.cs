@@ -69,9 +69,9 @@ public class Hint_Button_RevealAnswer : MonoBehaviour {
 		// word length.
 		if ( Break_Point != 98 ) {
 			char[] given_char_array = Question_with_Ans.ToCharArray ( 0 ,  Break_Point );
-			string charToCharArray = new string( given_char_array );
+			string firstHalfWord = new string( given_char_array );
 			string secondHalfWord = Question_with_Ans.Substring( Break_Point );
-			Answer_Panel.GetComponent<TextMesh> ().text = charToCharArray + " " + secondHalfWord;
+			Answer_Panel.GetComponent<TextMesh> ().text = firstHalfWord + " " + secondHalfWord;
 		} else {
 			Answer_Panel.GetComponent<TextMesh> ().text = Question_with_Ans;
 		}

@@ -7,7 +7,7 @@ public class Likeus : MonoBehaviour {
 
 	private int increase_coin = 50;
 	
-	private string RATE_US_MARKET_LINK = "https://play.google.com/store/apps/developer?id=Sample+Puzzle+Studio" ;
+	private string LIKE_US_LINK = "https://play.google.com/store/apps/developer?id=Sample+Puzzle+Studio" ;
 
 	public static bool isInternetOn ;
 	private GameObject msg ;
@@ -89,7 +89,7 @@ public class Likeus : MonoBehaviour {
 			if(transform.name == "Like-Us-&-Get-50-Coins")
 			{
 				Likeus_Panel.transform.position = new Vector3( Likeus_Panel.transform.position.x , -30.0f , Likeus_Panel.transform.position.z ) ;
-				Application.OpenURL( RATE_US_MARKET_LINK );
+				Application.OpenURL( LIKE_US_LINK );
 				int coins = PlayerPrefs.GetInt("coin_count");
 				coins += increase_coin;
 				PlayerPrefs.SetInt("coin_count",coins);

@@ -18,23 +18,23 @@ public class Load_Level_Thumb : MonoBehaviour {
 			int Assign_Level_No = ( Pack_No_Click - 1 ) * No_Of_Thumbs + i;
 			// The scene must contain objects named Level_Thumb_1 to Level_Thumb_20 and Tick_Mark_1
 			// to Tick_Mark_20, or Find returns null.
-			GameObject Load_Level_Thumb = GameObject.Find ( "Level_Thumb_" + ( i + 1 ) );
-			Animator StageImageAssign = Load_Level_Thumb.GetComponent < Animator > ();
+			GameObject Level_Thumb = GameObject.Find ( "Level_Thumb_" + ( i + 1 ) );
+			Animator StageImageAssign = Level_Thumb.GetComponent < Animator > ();
 			StageImageAssign.SetInteger ( "Level" , Assign_Level_No );
-			Load_Level_Thumb.GetComponent<Level_Thumb_Info> ().Level_Thumb_Index = Assign_Level_No + 1 ;
+			Level_Thumb.GetComponent<Level_Thumb_Info> ().Level_Thumb_Index = Assign_Level_No + 1 ;
 
 			// A Level_Lock_ value of 1, using the one-based level number, shows the tick for that
 			// level.
 			if ( PlayerPrefs.GetInt ( "Level_Lock_" + ( Assign_Level_No + 1 ) ) == 1 ) {
 
 				GameObject Tick = GameObject.Find ( "Tick_Mark_" + ( i + 1 ) ) ;
-				((Renderer)Tick.GetComponent<SpriteRenderer>()).enabled = true;
+				Tick.GetComponent<SpriteRenderer>().enabled = true;
 			}
 
 			else
 			{
 				GameObject Tick = GameObject.Find ( "Tick_Mark_" + ( i + 1 ) ) ;
-				((Renderer)Tick.GetComponent<SpriteRenderer>()).enabled = false;
+				Tick.GetComponent<SpriteRenderer>().enabled = false;
 			}
 		}			
 	

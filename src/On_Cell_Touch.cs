@@ -133,7 +133,7 @@ public class On_Cell_Touch : MonoBehaviour {
 			
 			CheckWhetherWordFullyTyped();
 			
-			test ();
+			PrintUserMadeWord ();
 
 		} else {
 
@@ -157,29 +157,29 @@ public class On_Cell_Touch : MonoBehaviour {
 			// which runs after a placement.
 			GetComponent<Cell_Info>().Cell_Index_in_up_grid = 99 ; ///Unassigned
 			
-			test ();
+			PrintUserMadeWord ();
 
 		}
 	}
 	
 	
 	/// <summary>
-	/// Sets isAllTopCellsAreFilled by ANDing every slot flag. Despite its name, isEmpty ends up
-	/// true only when every slot is filled. An empty list also counts as full.
+	/// Sets isAllTopCellsAreFilled by ANDing every slot flag, so allFilled ends up true only when
+	/// every slot is filled. An empty list also counts as full.
 	/// </summary>
 	void CheckWhetherWordFullyTyped () {
 		
 		
-		bool isEmpty = true;
+		bool allFilled = true;
 		
 		for (int i=0; i<Top_Grid_Generation.isTopCellFilled.Count; i++) {
 			
-			isEmpty &= Top_Grid_Generation.isTopCellFilled [i];
+			allFilled &= Top_Grid_Generation.isTopCellFilled [i];
 			
 		}
 		
 		
-		if (isEmpty) {
+		if (allFilled) {
 			print ("All Top Cell Are filed");
 			
 			isAllTopCellsAreFilled = true;
@@ -246,38 +246,38 @@ public class On_Cell_Touch : MonoBehaviour {
 					// pack 5.
 					if (Level_Selection.Level_No >= 0 && Level_Selection.Level_No <= 19)
 					{
-						int Scoulevelcount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_1");
-						Scoulevelcount++;
-						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_1",Scoulevelcount) ;
+						int packLevelCount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_1");
+						packLevelCount++;
+						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_1",packLevelCount) ;
 						PlayerPrefs.Save () ;
 					}
 					else if (Level_Selection.Level_No >= 20 && Level_Selection.Level_No <= 39)
 					{
-						int Scoulevelcount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_2");
-						Scoulevelcount++;
-						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_2",Scoulevelcount) ;
+						int packLevelCount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_2");
+						packLevelCount++;
+						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_2",packLevelCount) ;
 						PlayerPrefs.Save () ;
 					}
 					else if (Level_Selection.Level_No >= 40 && Level_Selection.Level_No <= 59)
 					{
-						int Scoulevelcount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_3");
-						Scoulevelcount++;
-						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_3",Scoulevelcount) ;
+						int packLevelCount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_3");
+						packLevelCount++;
+						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_3",packLevelCount) ;
 						PlayerPrefs.Save () ;
 
 					}
 					else if (Level_Selection.Level_No >= 60 && Level_Selection.Level_No <= 79)
 					{
-						int Scoulevelcount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_4");
-						Scoulevelcount++;
-						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_4",Scoulevelcount) ;
+						int packLevelCount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_4");
+						packLevelCount++;
+						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_4",packLevelCount) ;
 						PlayerPrefs.Save () ;
 					}
 					else if (Level_Selection.Level_No >= 80 && Level_Selection.Level_No <= 99)
 					{
-						int Scoulevelcount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_5");
-						Scoulevelcount++;
-						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_5",Scoulevelcount) ;
+						int packLevelCount=PlayerPrefs.GetInt("Total_Successful_Level_Count_Pack_5");
+						packLevelCount++;
+						PlayerPrefs.SetInt("Total_Successful_Level_Count_Pack_5",packLevelCount) ;
 						PlayerPrefs.Save () ;
 					}
 
@@ -319,7 +319,7 @@ public class On_Cell_Touch : MonoBehaviour {
 	}
 	
 	
-	private void test () {
+	private void PrintUserMadeWord () {
 
 		print ("====> "+Bottom_Grid_Generation.UserMadeWord);
 	}

@@ -13,7 +13,7 @@ public class Parse_User_Creation : MonoBehaviour {
 	string updatedRefCode;
 	int updatedRefUsed;
 
-	bool allowToEditldData = false;
+	bool allowToEditOldData = false;
 
 	bool allowToEditReferralUsedCount = false;
 
@@ -138,8 +138,8 @@ public class Parse_User_Creation : MonoBehaviour {
 			work();
 		}
 
-		if(allowToEditldData){
-			allowToEditldData = false;
+		if(allowToEditOldData){
+			allowToEditOldData = false;
 
 			PlayerPrefs.SetString ("my_referral_code", string.Empty+updatedRefCode);
 
@@ -167,7 +167,7 @@ public class Parse_User_Creation : MonoBehaviour {
 				Password = pStrIMEI
 		};
 		
-		Task signUpTask = user.SignUpAsync();
+		user.SignUpAsync();
 	}
 
 	void createParseObject(string pStrIMEI){
@@ -205,7 +205,7 @@ public class Parse_User_Creation : MonoBehaviour {
 			
 			updatedRefUsed = result.Get<int>("referral_used_count");
 			
-			allowToEditldData = true;
+			allowToEditOldData = true;
 			
 			
 			loginParseUser(last_used_login_ID);

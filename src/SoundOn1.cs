@@ -10,20 +10,20 @@ public class SoundOn1 : MonoBehaviour
 	public Sprite UnMute;
 	
 	
-	public static int a = 1;
+	public static int mute = 1;
 	// Use this for initialization
 	void Start () 
 	{
 		if(PlayerPrefs.GetInt("Sound") == 0) 
 		{
-			a = 0;
+			mute = 0;
 			AudioListener.volume = 1f;	
 			
 			gameObject.GetComponent<SpriteRenderer>().sprite = UnMute;
 		}
 		else if(PlayerPrefs.GetInt("Sound") == 1) 
 		{
-			a = 1;
+			mute = 1;
 			gameObject.GetComponent<SpriteRenderer>().sprite = Mute;
 			AudioListener.volume = 0f;
 			
@@ -32,11 +32,11 @@ public class SoundOn1 : MonoBehaviour
 	
 	void OnMouseDown()
 	{
-		if(a == 0)
+		if(mute == 0)
 		{
 			
 		}
-		if(a == 1)
+		if(mute == 1)
 		{
 			AudioListener.volume = 1f;
 			GetComponent<AudioSource>().volume = 0.58f;
@@ -49,19 +49,19 @@ public class SoundOn1 : MonoBehaviour
 	
 	void OnMouseUp()
 	{
-		if(a == 1)
+		if(mute == 1)
 		{
 			gameObject.GetComponent<SpriteRenderer>().sprite = UnMute;
 			PlayerPrefs.SetInt("Sound", 0);
 			AudioListener.volume = 1f;	
-			a =0;
+			mute =0;
 		}
-		else if(a == 0)
+		else if(mute == 0)
 		{
 			gameObject.GetComponent<SpriteRenderer>().sprite = Mute;
 			PlayerPrefs.SetInt("Sound",1);
 			AudioListener.volume = 0f;
-			a = 1;
+			mute = 1;
 		}
 	
 			
