@@ -1,4 +1,4 @@
-// The scene layouts of shared/scenes.md, built in code in build order, in place of the engine's
+// The game's scene layouts, built in code in build order, in place of the engine's
 // scene files: only the objects, names, components and links that the scripts find or use. Art is
 // a blank placeholder: a sprite is only its name, and texts start empty.
 using Soomla.Store.Example;

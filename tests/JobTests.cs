@@ -1,4 +1,4 @@
-// One short test a job of shared/jobs.md, through the player's scenes, taps, back key and frames.
+// One short test for each thing the game does, through the player's scenes, taps, back key and frames.
 using System;
 using System.IO;
 using System.Linq;
